@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
+using DordeTia;
 
 public class C_Lang : MonoBehaviour
 {
