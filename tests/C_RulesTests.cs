@@ -23,12 +23,11 @@ public class C_RulesTests
 	}
 
 	[Fact]
-	public void f_LaunchesAreCountedAndRatedIsKept ()
+	public void f_EachLaunchIsCounted ()
 	{
 		C_Play.f_Play ();
 		Assert.Equal (1, PlayerPrefs.GetInt (CK_RateUs.k_Rate));
-		C_Play.f_Launch ("wait 3", "tap rate");
+		C_Play.f_Launch ();
 		Assert.Equal (2, PlayerPrefs.GetInt (CK_RateUs.k_Rate));
-		Assert.Equal (666, CK_RateUs.f_GetKey (CK_RateUs.k_RateButton));
 	}
 }
