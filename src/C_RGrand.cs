@@ -29,6 +29,7 @@ public class C_RGrand : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		f_Click ();
+		f_TimeToSleep ();
 	}
 	
 	void f_Click(){
