@@ -258,6 +258,14 @@ public static class C_Levels
 			kid.msr_Item = f_Sprite (kid.name + "Toy");
 			game.ml_Kids.Add (kid);
 		}
+		f_KidsRoomItems ();
+	}
+
+	/// <summary>
+	/// The toys, beds and lamp of the two children's rooms, keys 3 and 5.
+	/// </summary>
+	static void f_KidsRoomItems ()
+	{
 		f_Item ("bear", C_Enums.GameItem.bear, -3, -1);
 		f_Item ("dino", C_Enums.GameItem.dino, 3, -1);
 		f_Item ("bedpepa", C_Enums.GameItem.bedpepa, -6, 4, 0.5f);
@@ -297,11 +305,7 @@ public static class C_Levels
 			kid.msr_Item = f_Sprite (kid.name + "Toy");
 			kid.msr_Item1 = f_Sprite (kid.name + "Book");
 		}
-		f_Item ("bear", C_Enums.GameItem.bear, -3, -1);
-		f_Item ("dino", C_Enums.GameItem.dino, 3, -1);
-		f_Item ("bedpepa", C_Enums.GameItem.bedpepa, -6, 4, 0.5f);
-		f_Item ("bedgeorge", C_Enums.GameItem.bedgeorge, 6, 2, 0.5f);
-		f_Item ("lamp", C_Enums.GameItem.lamp, 0, 6);
+		f_KidsRoomItems ();
 	}
 
 	static C_Giraf f_Giraf (string name, C_Enums.GameItem type, float x, bool load)

@@ -35,10 +35,6 @@ namespace UnityEngine
 			get { return (Transform)components [0]; }
 		}
 
-		public bool activeSelf {
-			get { return m_Active; }
-		}
-
 		public bool activeInHierarchy {
 			get { return m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
