@@ -42,7 +42,7 @@ public static class Program
 			Engine.Write ("no object named " + words [1]);
 		} else if (words [0] == "tap") {
 			f_Tap (target);
-		} else if (words [0] == "send" && words.Length > 2) {
+		} else if (words [0] == "send" && words.Length > 2 && words.Skip (3).All (w => int.TryParse (w, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))) {
 			object[] args = words.Skip (3).Select (w => (object)int.Parse (w, CultureInfo.InvariantCulture)).ToArray ();
 			Engine.Step (() => {
 				bool found = false;
