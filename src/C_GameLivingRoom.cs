@@ -32,10 +32,10 @@ public class C_GameLivingRoom : MonoBehaviour
 	void Start ()
 	{
 		GoogleAnalytics.Instance.LogScreen ("game");
-		// Needs at least two parents. z comes from a parent so the walk stays in its plane.
-		ml_DestPos.Add (new Vector3 (2.45f, -4.3f, ml_Parents [1]
+		// Needs at least two parents. z comes from each parent's own position so its walk stays in its plane.
+		ml_DestPos.Add (new Vector3 (2.45f, -4.3f, ml_Parents [0]
 		.f_GetPos ().z));
-		ml_DestPos.Add (new Vector3 (-1.5f, -4.2f, ml_Parents [0]
+		ml_DestPos.Add (new Vector3 (-1.5f, -4.2f, ml_Parents [1]
 		.f_GetPos ().z));
 		// Channel 0 is the one paired with sound 7 elsewhere. It starts as the last channel so the
 		// first switch has something to hide.

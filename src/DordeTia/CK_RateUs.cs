@@ -230,8 +230,9 @@ namespace DordeTia
 		public void f_ShowAtempt () {
 			print (!(f_GetKey (CK_RateUs.k_RateButton) == 666));
 			// Shows the window once the launch count reaches ShowCount, and never after 666 has
-			// been stored under k_RateButton.
+			// been stored under k_RateButton. A window closed earlier is inactive, so it is woken first.
 			if (f_GetKey (CK_RateUs.k_Rate) >= ShowCount && f_GetKey (CK_RateUs.k_RateButton) != 666) {
+				gameObject.SetActive (true);
 				StartCoroutine (_SetRateWindow (true));
 			}
 		}
