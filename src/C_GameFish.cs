@@ -9,7 +9,7 @@ public class C_GameFish : MonoBehaviour
 {
 	public C_Fish mc_Fish;
 
-	private C_GameItem mc_GamaItemType;
+	private C_GameItem mc_GameItem;
 
 	public GameObject ms_LampLight;
 	public GameObject ms_DarkLight;
@@ -33,7 +33,7 @@ public class C_GameFish : MonoBehaviour
 	void Update ()
 	{
 		f_Click ();
-		f_TimeToSlip ();
+		f_TimeToSleep ();
 	}
 
 	void f_Click ()
@@ -46,10 +46,10 @@ public class C_GameFish : MonoBehaviour
 		}
 		// The item picked on press is acted on only at release. It is then cleared, so one tap
 		// gives one action.
-		if (Input.GetMouseButtonUp (0) && mc_GamaItemType != null) {
+		if (Input.GetMouseButtonUp (0) && mc_GameItem != null) {
 
-			f_ButClick (mc_GamaItemType.f_GetType ());
-			mc_GamaItemType = null;
+			f_ButClick (mc_GameItem.f_GetType ());
+			mc_GameItem = null;
 		}
 	}
 
@@ -59,7 +59,7 @@ public class C_GameFish : MonoBehaviour
 		RaycastHit hit;
 		if (Physics.Raycast (ray, out hit, 50f)) {
 			if (hit.collider.CompareTag ("GameItem") == true) {
-				mc_GamaItemType = hit.collider.GetComponent<C_GameItem> ();
+				mc_GameItem = hit.collider.GetComponent<C_GameItem> ();
 			}
 		}
 	}
@@ -92,7 +92,7 @@ public class C_GameFish : MonoBehaviour
 	}
 
 
-	void f_TimeToSlip ()
+	void f_TimeToSleep ()
 	{
 		// Fires once, 20 s after start. m_TimeToSleep then stays true, so later taps other than
 		// the lamp map to animation 5.

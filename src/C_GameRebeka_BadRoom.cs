@@ -31,7 +31,7 @@ public class C_GameRebeka_BadRoom : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		f_Click ();
-		f_TimetOsLEEP ();
+		f_TimeToSleep ();
 	}
 	
 	void f_Click(){
@@ -125,7 +125,7 @@ public class C_GameRebeka_BadRoom : MonoBehaviour {
 		
 	}
 
-	public void f_TimetOsLEEP(){
+	public void f_TimeToSleep(){
 		// Repeats every m_TimeToSleep seconds, replaying animation 4 on both children regardless
 		// of their state.
 		if (m_Time + m_TimeToSleep < Time.time) {

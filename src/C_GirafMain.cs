@@ -38,7 +38,7 @@ public class C_GirafMain : MonoBehaviour
 	void Update ()
 	{
 		f_Click ();
-		f_TimetOsLEEP ();
+		f_TimeToSleep ();
 	}
 
 	void f_Click ()
@@ -126,7 +126,7 @@ public class C_GirafMain : MonoBehaviour
 	}
 
 
-	public void f_TimetOsLEEP ()
+	public void f_TimeToSleep ()
 	{
 		// This timer repeats. With m_TimeToSleep 30 it fires at 30 s, 60 s and so on. At 0 or less
 		// it fires every frame.

@@ -29,7 +29,7 @@ public class C_GirafPArents : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		f_Click ();
-		f_TimetOsLEEP ();
+		f_TimeToSleep ();
 
 	}
 
@@ -101,7 +101,7 @@ public class C_GirafPArents : MonoBehaviour {
 			break;
 		}		
 	}
-	public void f_TimetOsLEEP(){
+	public void f_TimeToSleep(){
 		// m_Time restarts here, so both parents replay "sleep" every m_TimeToSleep seconds,
 		// whatever was tapped.
 		if (m_Time + m_TimeToSleep < Time.time) {
