@@ -48,11 +48,8 @@ public class C_Audio : MonoBehaviour
     /// <summary>
     /// Waits for the value returned by the first f_PlaySound before playing the second clip.
     /// </summary>
-    private IEnumerator c_PlayComposite(params object[] arg)
+    private IEnumerator c_PlayComposite(AudioClip one, AudioClip two)
     {
-        AudioClip one = arg[0] as AudioClip;
-        AudioClip two = arg[1] as AudioClip;
-
         yield return new WaitForSeconds(CK_Audio.f_PlaySound(AudioSource, one));
         yield return new WaitForSeconds(CK_Audio.f_PlaySound(AudioSource, two));
     }

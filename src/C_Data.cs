@@ -22,8 +22,7 @@ public class C_Data : MonoBehaviour {
 		for (int i = 0; i <C_MainMenu.instance.ml_Window.Count; i++) {
 			// Keys are 1-based to match scene keys. For example, 4 windows give keys 1 to 4, all
 			// false.
-			int a = i + 1;
-			md_ScenesEnd [a] = false;
+			md_ScenesEnd [i + 1] = false;
 		}
 	}	
 }

@@ -308,10 +308,7 @@ namespace DordeTia
 				f_SetKey (CK_RateUs.k_Rate, 0);
 			}
 			if (f_GetKey (CK_RateUs.k_Rate) >= 0) {
-				int _GetValue = 0;
-				_GetValue = f_GetKey (CK_RateUs.k_Rate);
-				_GetValue++;
-				f_SetKey (CK_RateUs.k_Rate, _GetValue);
+				f_SetKey (CK_RateUs.k_Rate, f_GetKey (CK_RateUs.k_Rate) + 1);
 			}
 		}
 
