@@ -47,7 +47,7 @@ public class C_Lang : MonoBehaviour
 		print ("press");
 		if (curentLangCount > 0 && !ismove) {
 			
-			StartCoroutine (c_Up (-1));
+			StartCoroutine (c_Slide (-1));
 			
 			curentLangCount--;
 		}
@@ -56,9 +56,9 @@ public class C_Lang : MonoBehaviour
 
 	public void f_ArrowDown ()
 	{
-		// Keeps the index in the range 0 to 6.
-		if (curentLangCount < 6 && !ismove) {
-			StartCoroutine(c_Up (1));
+		// Keeps the index within CK_Locale.me_Local, ENG to PORT.
+		if (curentLangCount < (int)CK_Locale.me_Local.PORT && !ismove) {
+			StartCoroutine(c_Slide (1));
 			curentLangCount++;
 		}
 		print (curentLangCount);
@@ -69,7 +69,7 @@ public class C_Lang : MonoBehaviour
 	/// ismove blocks new moves until the slide ends. The index changes at once, but sounds reload
 	/// only after the slide.
 	/// </summary>
-	IEnumerator c_Up (int side)
+	IEnumerator c_Slide (int side)
 	{
 		ismove = true;
 		Vector3 dest = new Vector3 (panel.anchoredPosition3D.x, panel.anchoredPosition3D.y - step * side, panel.anchoredPosition3D.z);

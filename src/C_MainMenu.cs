@@ -111,8 +111,8 @@ public class C_MainMenu : MonoBehaviour {
 			mm.Play();
 			DordeTia.CK_Audio.f_PlaySound(but0);
 			print(C_Lang.curentLangCount);
-			// For language 3 the audio source keeps its current clip instead of menu clip 0.
-			if(C_Lang.curentLangCount !=3){	C_Audio.instance.AudioSource.clip =C_Audio.instance.ml_AudioMenu[0];}			
+			// For FRA the audio source keeps its current clip instead of menu clip 0.
+			if(C_Lang.curentLangCount != (int)DordeTia.CK_Locale.me_Local.FRA){	C_Audio.instance.AudioSource.clip =C_Audio.instance.ml_AudioMenu[0];}			
 			C_Audio.instance.AudioSource.Play();
 			isMove = true;
 			
@@ -215,7 +215,7 @@ public class C_MainMenu : MonoBehaviour {
 	IEnumerator c_moveBack(){
 				print ("Couratine");
 				ms_BoxCollider.enabled=true;
-				if(C_Lang.curentLangCount !=3){C_Audio.instance.AudioSource.clip = C_Audio.instance.ml_AudioMenu[1];}	
+				if(C_Lang.curentLangCount != (int)DordeTia.CK_Locale.me_Local.FRA){C_Audio.instance.AudioSource.clip = C_Audio.instance.ml_AudioMenu[1];}	
 				bool isMove = true;			
 				
 				while(isMove){
